@@ -6,6 +6,9 @@ namespace TestScriptCS
 {
     public partial class Tommy : Script
     {
+        private bool changedHead;
+        private Object head, neck;
+
         public Tommy()
         {
             // Initial setup
