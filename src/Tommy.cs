@@ -87,6 +87,9 @@ namespace TestScriptCS
 
                 head.NoLongerNeeded();
                 neck.NoLongerNeeded();
+
+                head = null;
+                neck = null;
             }
         }
 

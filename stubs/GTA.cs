@@ -78,6 +78,7 @@ namespace GTA
 
         public void Detach()
         {
+            if (!World.Objects.Contains(this)) throw new InvalidOperationException("The object no longer exists.");
             AttachedTo = null; Bone = null; Offset = Rotation = default(Vector3);
         }
 

@@ -36,7 +36,7 @@ public class TommyTests
     [Fact]
     public void F8RemovesTheHeadAndIsHarmlessWithoutOne()
     {
-        Tommy tommy = Press(Keys.F8, Keys.F6, Keys.F8);
+        Tommy tommy = Press(Keys.F8, Keys.F6, Keys.F8, Keys.F8);
         Assert.Empty(World.Objects);
         Assert.Empty(tommy.Player.HiddenComponents);
     }
